@@ -31,6 +31,7 @@ namespace Tida
         private System.Windows.Forms.ComboBox cbProjects;
         private System.Windows.Forms.MenuItem mnuFile;
         private System.Windows.Forms.MenuItem mnuFileSettings;
+        private System.Windows.Forms.MenuItem mnuAdmin;
         private System.Windows.Forms.MenuItem menuItem3;
         private System.Windows.Forms.MenuItem mnuFileExit;
         private System.Windows.Forms.MenuItem mnuAbout;
@@ -88,6 +89,7 @@ namespace Tida
             this.mnuMain = new System.Windows.Forms.MainMenu(this.components);
             this.mnuFile = new System.Windows.Forms.MenuItem();
             this.mnuFileSettings = new System.Windows.Forms.MenuItem();
+            this.mnuAdmin = new System.Windows.Forms.MenuItem();
             this.menuItem3 = new System.Windows.Forms.MenuItem();
             this.mnuFileExit = new System.Windows.Forms.MenuItem();
             this.label4 = new System.Windows.Forms.Label();
@@ -213,6 +215,7 @@ namespace Tida
             this.mnuFile.Index = 0;
             this.mnuFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
                                                                                      this.mnuFileSettings,
+                                                                                     this.mnuAdmin,
                                                                                      this.menuItem3,
                                                                                      this.mnuFileExit});
             this.mnuFile.Text = "&Arkiv";
@@ -223,14 +226,20 @@ namespace Tida
             this.mnuFileSettings.Text = "&Inställningar";
             this.mnuFileSettings.Click += new EventHandler( mnuFileSettings_Click );
             // 
+            // mnuAdmin
+            // 
+            this.mnuAdmin.Index = 1;
+            this.mnuAdmin.Text = "A&dministration";
+            this.mnuAdmin.Click += new EventHandler( mnuAdmin_Click );
+            // 
             // menuItem3
             // 
-            this.menuItem3.Index = 1;
+            this.menuItem3.Index = 2;
             this.menuItem3.Text = "-";
             // 
             // mnuFileExit
             // 
-            this.mnuFileExit.Index = 2;
+            this.mnuFileExit.Index = 3;
             this.mnuFileExit.Text = "&Avsluta";
             this.mnuFileExit.Click += new EventHandler( mnuFileExit_Click );
             // 
@@ -995,8 +1004,7 @@ namespace Tida
         {
             try
             {
-                // The same _user is passed, so changes made in the dialog affect this form.
-                FAdmin admin = new FAdmin( _user );
+                FSettings admin = new FSettings();
                 admin.ShowDialog( this );
                 admin = null;
 
