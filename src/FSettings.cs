@@ -371,9 +371,8 @@ namespace Tida
                     return;
                 }
 
-                // The duplicate check uses the text without trimming, but the insert below uses
-                // the trimmed values.
-                DataTable dtProject = Data.GetProject(tbProjectNumber.Text, tbProjectName.Text);
+                // The duplicate check uses the same trimmed values as the insert below.
+                DataTable dtProject = Data.GetProject(tbProjectNumber.Text.Trim(), tbProjectName.Text.Trim());
 
                 if (dtProject.Rows.Count > 0)
                 {
@@ -413,12 +412,12 @@ namespace Tida
         }
 
         /// <summary>
-        /// Any key that isn't a digit is dropped, including Backspace and other control keys. Text
-        /// pasted into the box gets past this filter.
+        /// Any key that isn't a digit or a control key such as Backspace is dropped. Text pasted
+        /// into the box gets past this filter.
         /// </summary>
         private void IsDigit(object sender, KeyPressEventArgs e)
         {
-            if (!Char.IsDigit(e.KeyChar))
+            if (!Char.IsDigit(e.KeyChar) && !Char.IsControl(e.KeyChar))
             {
                 e.Handled = true;
             }
