@@ -66,8 +66,6 @@ namespace System.Data.OleDb
 				return cmd.ExecuteNonQuery();
 		}
 
-		internal OleDbConnection Connection { get { return _connection; } }
-
 		internal SqliteCommand ToSqlite()
 		{
 			string sql = Regex.Replace(_sql, @"^\s*SELECT\s+TOP\s+(\d+)\s+(.*)$", "SELECT $2 LIMIT $1",
@@ -101,11 +99,13 @@ namespace System.Data.OleDb
 
 	public class OleDbDataAdapter
 	{
+		private OleDbConnection _connection;
 		private OleDbCommand _selectCommand;
 
 		public OleDbDataAdapter(string sql, string connectionString)
 		{
-			_selectCommand = new OleDbCommand(sql, new OleDbConnection(connectionString));
+			_connection = new OleDbConnection(connectionString);
+			_selectCommand = new OleDbCommand(sql, _connection);
 		}
 
 		public OleDbCommand SelectCommand { get { return _selectCommand; } }
@@ -113,8 +113,7 @@ namespace System.Data.OleDb
 		// Opens and closes its own connection, as the real adapter does.
 		public int Fill(DataTable dataTable)
 		{
-			OleDbConnection connection = _selectCommand.Connection;
-			connection.Open();
+			_connection.Open();
 			try
 			{
 				using (SqliteCommand cmd = _selectCommand.ToSqlite())
@@ -122,7 +121,7 @@ namespace System.Data.OleDb
 			}
 			finally
 			{
-				connection.Close();
+				_connection.Close();
 			}
 		}
 	}

@@ -228,9 +228,7 @@ namespace Tida.Tests
             OnDialog(dialog =>
             {
                 shown = dialog;
-                Field<TextBox>(dialog, "tbProjectNumber").Text = "P300";
-                Field<TextBox>(dialog, "tbProjectName").Text = "Ny";
-                Click(dialog, "btnAddProject");
+                AddProject(dialog, "P300", "Ny");
                 dialog.Close();
             });
             Field<MenuItem>(main, "mnuAdmin").PerformClick();

@@ -44,9 +44,7 @@ namespace Tida.Tests
             OnDialog(dialog =>
             {
                 shown = dialog;
-                Field<TextBox>(dialog, "tbProjectNumber").Text = "P300";
-                Field<TextBox>(dialog, "tbProjectName").Text = "Ny";
-                Click(dialog, "btnAddProject");
+                AddProject(dialog, "P300", "Ny");
                 Field<TextBox>(dialog, "tbFlexHours").Text = "3";
                 Click(dialog, "btnOK");
             });
@@ -130,9 +128,7 @@ namespace Tida.Tests
         {
             FSettings settings = Open();
             ListBox projects = Field<ListBox>(settings, "lbProjects");
-            Field<TextBox>(settings, "tbProjectNumber").Text = " P100 ";
-            Field<TextBox>(settings, "tbProjectName").Text = "Kund";
-            Click(settings, "btnAddProject");
+            AddProject(settings, " P100 ", "Kund");
             Assert.Equal(new[] { "1|P100|Kund" }, Rows("SELECT Id, ProjectNumber, ProjectName FROM Projects"));
 
             projects.SelectedIndex = 0;
@@ -153,11 +149,7 @@ namespace Tida.Tests
             AddProjects();
             FSettings settings = Open();
             foreach (string[] entry in new[] { new[] { "P300", " " }, new[] { "P100", "Kund" }, new[] { " P100", "Kund " } })
-            {
-                Field<TextBox>(settings, "tbProjectNumber").Text = entry[0];
-                Field<TextBox>(settings, "tbProjectName").Text = entry[1];
-                Click(settings, "btnAddProject");
-            }
+                AddProject(settings, entry[0], entry[1]);
 
             Assert.Equal(new[] { "Du måste ange ett projektnummer och ett projektnamn.", "Ett projektnummer med samma namn finns redan.",
                 "Ett projektnummer med samma namn finns redan." }, Messages);

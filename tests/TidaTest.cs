@@ -109,6 +109,14 @@ namespace Tida.Tests
             Field<Button>(form, button).PerformClick();
         }
 
+        /// <summary>Types a project into the settings dialog and clicks Lägg till.</summary>
+        protected static void AddProject(Form settings, string number, string name)
+        {
+            Field<TextBox>(settings, "tbProjectNumber").Text = number;
+            Field<TextBox>(settings, "tbProjectName").Text = name;
+            Click(settings, "btnAddProject");
+        }
+
         protected void Sql(string sql)
         {
             using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(Dir, "Tida.mdb")))
