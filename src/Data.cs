@@ -244,10 +244,10 @@ namespace Tida
 		// Get the stamps from the database for the currentday
 		public static DataTable GetTodayStamps()
 		{
-			// The date is built into the SQL text from the current culture's short date format,
-			// not passed as a parameter, so the result depends on regional settings.
+			// Jet reads a #date# literal month first whatever the regional settings, so the date
+			// is written in that fixed form.
 			string sql = @"SELECT * FROM Tida WHERE DateT = #" 
-				+ DateTime.Now.ToShortDateString() + "# ORDER BY TimeT";
+				+ DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "# ORDER BY TimeT";
 
 			return GetDataTable(sql);
 		}

@@ -14,6 +14,7 @@ namespace Tida
     public class FMain : System.Windows.Forms.Form
     {
         private User		_user;			// Användaren
+        private bool		_alarmDue;		// The alarm check matched on the latest tick
         private System.Windows.Forms.Button btnIn;
         private System.Windows.Forms.Label lblCount;
         private System.Windows.Forms.Timer tmrCount;
@@ -507,11 +508,11 @@ namespace Tida
                     total += System.DateTime.Now.Subtract( _user.DateTimeStampedIn );
 
                 //Arbetad tid som sträng
-                string time = total.ToString().Substring( 0, 8 );
+                string time = ( total < TimeSpan.Zero ? "-" : "" ) + total.Duration().ToString().Substring( 0, 8 );
             
                 // Taking the first 8 characters of the TimeSpan string gives hh:mm:ss, e.g.
                 // "01:02:03.4567890" becomes "01:02:03"; this relies on the total staying under
-                // one day.
+                // one day. A negative total, after a manual in stamp later today, keeps its sign.
                 lblCount.Text = time;
             
                 //Sätter formuläret titel till tiden om formuläret är minimerad.
@@ -522,12 +523,14 @@ namespace Tida
                 Settings s = Settings.Instance;
                 // Only hours, minutes and seconds are compared, so days are ignored; with a 200 ms
                 // timer interval the matching second can pass on several ticks.
-                if ( s.Alarm.Activated && total.Hours == s.Alarm.Time.Hours && total.Minutes ==
-                    s.Alarm.Time.Minutes && total.Seconds == 0)
+                bool alarmDue = s.Alarm.Activated && total.Hours == s.Alarm.Time.Hours && total.Minutes ==
+                    s.Alarm.Time.Minutes && total.Seconds == 0;
+                if ( alarmDue && !_alarmDue )
                 {
-                    // Plays the alarm sound each time the check above matches.
+                    // Plays the alarm sound on the first tick of that second only.
                     Util.PlayAlarm( s.Alarm.Sound );
                 }
+                _alarmDue = alarmDue;
             }
             catch ( Exception ex )
             {
@@ -982,8 +985,8 @@ namespace Tida
                 // because stamps may have been edited there.
                 FOverview frmOverview = new FOverview( this._user.In );
                 frmOverview.ShowDialog( this );
-                // The dialog is not disposed here; setting the variable to null only drops the
-                // reference.
+                // A modal dialog is not disposed on closing, so it is disposed here.
+                frmOverview.Dispose();
                 frmOverview = null;
 
                 //Antalet minuter kan ha ändrats -> ändrat datum.
@@ -1006,6 +1009,7 @@ namespace Tida
             {
                 FSettings admin = new FSettings();
                 admin.ShowDialog( this );
+                admin.Dispose();
                 admin = null;
 
                 //Ändrat projekt
@@ -1034,6 +1038,7 @@ namespace Tida
                 // the dialog closes.
                 FSettings frmSettings = new FSettings();
                 frmSettings.ShowDialog( this );
+                frmSettings.Dispose();
                 frmSettings = null;
                 
                 //Ändrade projekt
@@ -1064,9 +1069,10 @@ namespace Tida
         /// </summary>
         private void mnuAbout_Click(object sender, System.EventArgs e)
         {
-            // Shown modally, owned by the main form.
+            // Shown modally, owned by the main form, and disposed once closed.
             FAbout frmAbout = new FAbout();
             frmAbout.ShowDialog( this );
+            frmAbout.Dispose();
         }	
 
         /// <summary>

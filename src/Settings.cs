@@ -114,7 +114,7 @@ namespace Tida
 			try
 			{
 				// The loads run in this order and stop at the first failure, so a bad Flex value
-				// means projects, alarm and work time are not loaded.
+				// means projects, alarm and work time are not loaded; a missing one counts as zero.
 				LoadFlex();
 				LoadProjects();
 				LoadAlarm();
@@ -133,9 +133,9 @@ namespace Tida
 		private void LoadFlex()
 		{
 			// Read values from INI file:
-			_flex.Hours = Convert.ToInt32(Util.ReadINIString("FLEX", "Hours"));
-			_flex.Minutes = Convert.ToInt32(Util.ReadINIString("FLEX", "Minutes"));
-			_flex.Seconds = Convert.ToInt32(Util.ReadINIString("FLEX", "Seconds"));
+			_flex.Hours = Convert.ToInt32(Util.ReadINIString("FLEX", "Hours", "0"));
+			_flex.Minutes = Convert.ToInt32(Util.ReadINIString("FLEX", "Minutes", "0"));
+			_flex.Seconds = Convert.ToInt32(Util.ReadINIString("FLEX", "Seconds", "0"));
 		}		
 
 		// Read the Projects from the database and

@@ -47,6 +47,9 @@ namespace Tida
 
 		public static string connectionString = "";
 
+		// Keeps the sound being played pinned, since PlaySound reads it after returning.
+		private static GCHandle _soundHandle;
+
 		[DllImport("kernel32")]
 		private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
 
@@ -91,16 +94,16 @@ namespace Tida
 		}
 
 		/// <summary>
-		/// Returns an empty string when the section, key or file is missing, so callers cannot tell
-		/// an absent value from a stored empty one.
+		/// Returns def, an empty string unless given, when the section, key or file is missing; a
+		/// stored empty value is returned as it is.
 		/// </summary>
-		public static string ReadINIString(string section, string key)
+		public static string ReadINIString(string section, string key, string def = "")
 		{
 			// Values longer than INI_SIZE minus one character are cut off by
 			// GetPrivateProfileString.
 			StringBuilder temp = new StringBuilder(INI_SIZE);
 			string INIFile = Path.GetDirectoryName(Application.ExecutablePath) + INI_FILE;
-			GetPrivateProfileString(section, key, "", temp, INI_SIZE, INIFile);
+			GetPrivateProfileString(section, key, def, temp, INI_SIZE, INIFile);
 			return temp.ToString();
 		}
 
@@ -133,9 +136,14 @@ namespace Tida
 			byte[] b = new byte[ str.Length ];
 			// A single Read may return fewer bytes than requested; the count is not checked.
 			str.Read( b, 0, (int)str.Length );
+			str.Close();
 			// With SND_ASYNC | SND_MEMORY the call returns at once while the sound plays from the
-			// byte array, and a new call replaces any sound still playing.
+			// byte array, so the array stays pinned until a new call replaces the sound.
+			GCHandle playing = _soundHandle;
+			_soundHandle = GCHandle.Alloc( b, GCHandleType.Pinned );
 			WCE_PlaySoundBytes( b , IntPtr.Zero, (int)Flags.SND_ASYNC | (int)Flags.SND_MEMORY );
+			if ( playing.IsAllocated )
+				playing.Free();
 		}
 	}
 }

@@ -1,9 +1,10 @@
 // Stand-in for the Microsoft Jet 4.0 OLE DB provider, which Mono does not have: only the
 // members Data.cs calls, handing the work to SQLite through Mono.Data.Sqlite. Compiled into
 // Tida on non-Windows builds, where it wins over the framework's System.Data.OleDb (CS0436).
-// It reads Data.cs's Jet dialect: "SELECT TOP n" becomes "LIMIT n", a #date# literal and a
-// date or time string in the current culture's short date or long time pattern become the
-// stored form 'yyyy-MM-dd HH:mm:ss' (a time alone on 1899-12-30, as Jet keeps it).
+// It reads Data.cs's Jet dialect: "SELECT TOP n" becomes "LIMIT n", a #date# literal, which
+// Jet reads month first whatever the culture, and a date or time string in the current
+// culture's short date or long time pattern become the stored form 'yyyy-MM-dd HH:mm:ss' (a time
+// alone on 1899-12-30, as Jet keeps it).
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text.RegularExpressions;
@@ -71,7 +72,7 @@ namespace System.Data.OleDb
 			string sql = Regex.Replace(_sql, @"^\s*SELECT\s+TOP\s+(\d+)\s+(.*)$", "SELECT $2 LIMIT $1",
 				RegexOptions.IgnoreCase | RegexOptions.Singleline);
 			sql = Regex.Replace(sql, "#([^#]*)#",
-				m => "'" + DateTime.Parse(m.Groups[1].Value, CultureInfo.CurrentCulture).ToString(STORED_FORMAT, CultureInfo.InvariantCulture) + "'");
+				m => "'" + DateTime.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture).ToString(STORED_FORMAT, CultureInfo.InvariantCulture) + "'");
 
 			SqliteCommand cmd = new SqliteCommand(sql, _connection._connection);
 			foreach (object value in _parameters._values)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -21,6 +22,7 @@ namespace Tida.Tests
         public void Start_ListsProjectsAndState()
         {
             AddProjects();
+            File.Delete(IniFile); // a fresh install has no Tida.ini
             FMain main = Start();
 
             ComboBox projects = Field<ComboBox>(main, "cbProjects");
@@ -193,8 +195,12 @@ namespace Tida.Tests
             AddStamp(Today.AddSeconds(1), 1, 1);
             AddStamp(Today.AddSeconds(11), 0, 1);
             AddStamp(Today.AddSeconds(21), 1, 1);
+            // A day-first culture, whose short date Jet would read month first.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
             // Not shown: without a window manager X11 keeps no minimized state.
             FMain main = new FMain();
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             main.WindowState = FormWindowState.Minimized;
             Call(main, "WriteTime");
 

@@ -29,9 +29,9 @@ namespace Tida.Tests
             AddStamp(DateTime.Today.AddSeconds(1), 1, 1);
             AddStamp(DateTime.Today.AddSeconds(3601), 0, 1);
             File.WriteAllText(IniFile, "[FLEX]\nHours=0\nMinutes=0\nSeconds=0\n[ALARM]\nHour=1\nMinute=0\nActivated=1\nSound=Tida.crash.wav\n");
-            FMain main = Start();
 
-            string played = Stderr(() => Call(main, "tmrCount_Tick", null, EventArgs.Empty));
+            // The start draws the time worked, then a tick within the same second: played once.
+            string played = Stderr(() => Call(Start(), "tmrCount_Tick", null, EventArgs.Empty));
 
             Assert.Equal("PlaySound: " + SoundSize("Tida.crash.wav") + " bytes\n", played);
         }
