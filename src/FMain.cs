@@ -47,7 +47,7 @@ namespace Tida
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            this.Text = "Tida 2.62";
+            this.Text = Util.APPLICATION_NAME + " " + Util.APPLICATION_VERSION;
 
             // Init runs after InitializeComponent because it writes to the combo box, labels and
             // timer, which must already exist.
@@ -322,15 +322,13 @@ namespace Tida
                 //med rätt provider. Ges felmeddelande om ingen databasfil med
                 //korrekt namn finns.
                 if ( File.Exists( "Tida.mdb" ) )
-                    Util.connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;" +
-                        "Data Source=Tida.mdb;User Id=admin;Password=;";
+                    Util.connectionString = Util.CONNECTION_STRING2;
                 else
                 {
                     // Tida.mdb wins when both files exist; db1.mdb is only used as a fallback, and
                     // with neither file Util.connectionString is left unset.
                     if ( File.Exists( "db1.mdb" ) )
-                        Util.connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;" +
-                            "Data Source=db1.mdb;User Id=admin;Password=;";
+                        Util.connectionString = Util.CONNECTION_STRING1;
                 else
                         throw new Exception( "Hittar ingen databas vid namn Tida.mdb." );
                 }
@@ -354,17 +352,17 @@ namespace Tida
                 //Ändrar titel och status beroende på om användaren är in eller utstämplad
                 if ( _user.In )
                 {
-                    lblInOut.Text = "INNE";
+                    lblInOut.Text = Util.IN;
                     // cbProjects.Text is only meaningful here because LoadProjects has already
                     // selected an item.
-                    this.Text = "Tida 2.62 - " + cbProjects.Text;
+                    this.Text = Util.APPLICATION_NAME + " " + Util.APPLICATION_VERSION + " - " + cbProjects.Text;
                     // The timer only runs while stamped in; WriteTime below still draws the total
                     // once when stamped out.
                     tmrCount.Enabled = true;
                 }
                 else
                 {
-                    lblInOut.Text = "UTE";
+                    lblInOut.Text = Util.OUT;
                 }
                 
                 //Uppdaterar tiden.
@@ -383,7 +381,7 @@ namespace Tida
         {
             // An empty result is treated as a database without a settings table, that is, an older
             // release.
-            string version = Data.GetSetting( "Version" );
+            string version = Data.GetSetting( Util.KEY_VERSION );
             if ( version == "" )
             {
                 DialogResult res = MessageBox.Show( this,
@@ -557,7 +555,7 @@ namespace Tida
             // not belong to today's total.
             if ( stampIn )
             {
-                lblInOut.Text = "INNE";
+                lblInOut.Text = Util.IN;
 
                 //Startar tidmätningen om datumet är dagens
                 if ( !( chkManuel.Checked && dtpDate.Value.Date != DateTime.Now.Date ) )
@@ -568,7 +566,7 @@ namespace Tida
                 // Stopping the timer before recomputing keeps a tick from drawing a total that
                 // still counts the closed session.
                 tmrCount.Enabled = false;
-                lblInOut.Text = "UTE";
+                lblInOut.Text = Util.OUT;
                 //Sätter om värdena för tiden
                 SetTimeWorkedEarlierToday();
             }
@@ -584,7 +582,7 @@ namespace Tida
             try
             {
                 //Hämta senaste in/ut och projektid
-                _user = new User( "TIDA" );
+                _user = new User( Util.USER_NAME );
                 DataTable projectAndInOut = Data.GetLatestUser();
                 // With no rows CurrentProjectId keeps the User default, and GetProjectIndex then
                 // falls back to the first project.
@@ -680,7 +678,7 @@ namespace Tida
                     Stamp( true, dateTime );
 
                     //Sätter titeln med projektet.
-                    this.Text = "Tida 2.62 - " + cbProjects.Text;
+                    this.Text = Util.APPLICATION_NAME + " " + Util.APPLICATION_VERSION + " - " + cbProjects.Text;
                 }
             }
             else
@@ -733,7 +731,7 @@ namespace Tida
                         Stamp( false, DateTime.Now );
 
                     // The title drops the project name once the user is out.
-                    this.Text = "Tida 2.62";
+                    this.Text = Util.APPLICATION_NAME + " " + Util.APPLICATION_VERSION;
                 }
             }
             else
@@ -1082,7 +1080,7 @@ namespace Tida
         {
             //Återställd -> title = projektet.
             if ( this.WindowState != FormWindowState.Minimized )
-                this.Text = "Tida 2.62 - " + cbProjects.Text;
+                this.Text = Util.APPLICATION_NAME + " " + Util.APPLICATION_VERSION + " - " + cbProjects.Text;
         }
     }
 }

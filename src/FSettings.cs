@@ -72,25 +72,25 @@ namespace Tida
             // reselect its radio button. Unknown or missing names fall back to the beep sound.
             switch (settings.Alarm.Sound)
             {
-                case "Tida.beep.wav":
+                case Util.SOUND_ALARM:
                     rbAlarm.Checked = true;
                     break;
-                case "Tida.construction.wav":
+                case Util.SOUND_CONSTRUCTION:
                     rbConstruction.Checked = true;
                     break;
-                case "Tida.crash.wav":
+                case Util.SOUND_CRASH:
                     rbCrash.Checked = true;
                     break;
-                case "Tida.daffyduck.wav":
+                case Util.SOUND_DAFFY:
                     rbDaffy.Checked = true;
                     break;
-                case "Tida.familyguy.wav":
+                case Util.SOUND_FAMILYGUY:
                     rbFamilyGuy.Checked = true;
                     break;
-                case "Tida.homersimpson.wav":
+                case Util.SOUND_HOMER:
                     rbHomer.Checked = true;
                     break;
-                case "Tida.independenceday.wav":
+                case Util.SOUND_INDEPENDENCEDAY:
                     rbIndependenceDay.Checked = true;
                     break;
                 default:
@@ -138,9 +138,9 @@ namespace Tida
         {
             Settings settings = Settings.Instance;
 
-            Util.WriteINIString("FLEX", "Hours", tbFlexHours.Text);
-            Util.WriteINIString("FLEX", "Minutes", tbFlexMinutes.Text);
-            Util.WriteINIString("FLEX", "Seconds", tbFlexSeconds.Text);
+            Util.WriteINIString(Util.FLEX_SECTION, Util.FLEX_KEY_HOUR, tbFlexHours.Text);
+            Util.WriteINIString(Util.FLEX_SECTION, Util.FLEX_KEY_MINUTE, tbFlexMinutes.Text);
+            Util.WriteINIString(Util.FLEX_SECTION, Util.FLEX_KEY_SECOND, tbFlexSeconds.Text);
 
             // Each save step reloads the singleton right away, so later readers of
             // Settings.Instance see what was just written.
@@ -151,12 +151,12 @@ namespace Tida
         {
             Settings settings = Settings.Instance;
 
-            Util.WriteINIString("ALARM", "Hour", dtpAlarm.Value.Hour.ToString());
-            Util.WriteINIString("ALARM", "Minute", dtpAlarm.Value.Minute.ToString());
+            Util.WriteINIString(Util.ALARM_SECTION, Util.ALARM_KEY_HOUR, dtpAlarm.Value.Hour.ToString());
+            Util.WriteINIString(Util.ALARM_SECTION, Util.ALARM_KEY_MINUTE, dtpAlarm.Value.Minute.ToString());
 
-            Util.WriteINIString("ALARM", "Activated", cbActivateAlarm.Checked ? "1" : "0");
+            Util.WriteINIString(Util.ALARM_SECTION, Util.ALARM_KEY_ACTIVATED, cbActivateAlarm.Checked ? "1" : "0");
 
-            Util.WriteINIString("ALARM", "Sound", GetAlarmSoundString());
+            Util.WriteINIString(Util.ALARM_SECTION, Util.ALARM_KEY_SOUND, GetAlarmSoundString());
 
             settings.LoadSettings();
         }
@@ -169,7 +169,7 @@ namespace Tida
             // = 465.
             int iWorktime = dtpWorktime.Value.Hour * 60 + dtpWorktime.Value.Minute;
 
-            Data.SetSetting("Worktime", iWorktime.ToString());
+            Data.SetSetting(Util.KEY_WORKTIME, iWorktime.ToString());
 
             settings.LoadSettings();
         }
@@ -181,21 +181,21 @@ namespace Tida
         private string GetAlarmSoundString()
         {
             if (rbAlarm.Checked)
-                return "Tida.beep.wav";
+                return Util.SOUND_ALARM;
             else if (rbConstruction.Checked)
-                return "Tida.construction.wav";
+                return Util.SOUND_CONSTRUCTION;
             else if (rbCrash.Checked)
-                return "Tida.crash.wav";
+                return Util.SOUND_CRASH;
             else if (rbDaffy.Checked)
-                return "Tida.daffyduck.wav";
+                return Util.SOUND_DAFFY;
             else if (rbFamilyGuy.Checked)
-                return "Tida.familyguy.wav";
+                return Util.SOUND_FAMILYGUY;
             else if (rbHomer.Checked)
-                return "Tida.homersimpson.wav";
+                return Util.SOUND_HOMER;
             else if (rbIndependenceDay.Checked)
-                return "Tida.independenceday.wav";
+                return Util.SOUND_INDEPENDENCEDAY;
             else
-                return "Tida.beep.wav";
+                return Util.SOUND_ALARM;
         }
         #region Events
         private void tvSettings_AfterSelect(object sender, TreeViewEventArgs e)

@@ -16,7 +16,7 @@ namespace Tida
 		// Constructor for class Project.
 		public Project(string name)
 		{
-			_id = "This is a dummy project";
+			_id = Util.DUMMY_PROJECT;
 			_name = name;
 		}
 
@@ -41,7 +41,7 @@ namespace Tida
 			// The number is padded to 8 characters so the names line up in a list; for example
 			// "P12" gives "P12      - Name".
 			if (_number.Length > 0)
-				return _number.PadRight(8, ' ') +  " - " + _name;
+				return _number.PadRight(Util.PROJECT_NO_LENGTH, ' ') +  " - " + _name;
 			else
 				return _name;
 		}

@@ -80,7 +80,7 @@ namespace Tida
 			_projects = new ArrayList();
 			// The alarm starts switched off at midnight; LoadAlarm replaces the sound with the INI
 			// value even when that value is empty.
-			_alarm = new sAlarm(new TimeSpan(0,0,0), false, "Tida.beep.wav");
+			_alarm = new sAlarm(new TimeSpan(0,0,0), false, Util.SOUND_ALARM);
 			// Zero work time remains in force when the database has no Worktime setting, because
 			// LoadWorktime then leaves it untouched.
 			_worktime = new sWorktime(new TimeSpan(0,0,0));
@@ -133,9 +133,9 @@ namespace Tida
 		private void LoadFlex()
 		{
 			// Read values from INI file:
-			_flex.Hours = Convert.ToInt32(Util.ReadINIString("FLEX", "Hours", "0"));
-			_flex.Minutes = Convert.ToInt32(Util.ReadINIString("FLEX", "Minutes", "0"));
-			_flex.Seconds = Convert.ToInt32(Util.ReadINIString("FLEX", "Seconds", "0"));
+			_flex.Hours = Convert.ToInt32(Util.ReadINIString(Util.FLEX_SECTION, Util.FLEX_KEY_HOUR, "0"));
+			_flex.Minutes = Convert.ToInt32(Util.ReadINIString(Util.FLEX_SECTION, Util.FLEX_KEY_MINUTE, "0"));
+			_flex.Seconds = Convert.ToInt32(Util.ReadINIString(Util.FLEX_SECTION, Util.FLEX_KEY_SECOND, "0"));
 		}		
 
 		// Read the Projects from the database and
@@ -168,7 +168,7 @@ namespace Tida
 			int minute = 0;
 
 			// Read values from INI file:
-			string alarmHour = Util.ReadINIString("ALARM", "Hour");
+			string alarmHour = Util.ReadINIString(Util.ALARM_SECTION, Util.ALARM_KEY_HOUR);
 			
 			// If the in the INI file is empty, set hour to zero.
 			if (alarmHour.Length == 0)
@@ -176,7 +176,7 @@ namespace Tida
 			else
 				hour = Convert.ToInt32(alarmHour);
 
-			string alarmMinute = Util.ReadINIString("ALARM", "Minute");
+			string alarmMinute = Util.ReadINIString(Util.ALARM_SECTION, Util.ALARM_KEY_MINUTE);
 
 			// If the in the INI file is empty, set minute to zero.
 			if (alarmMinute.Length == 0)
@@ -186,7 +186,7 @@ namespace Tida
 
 			_alarm.Time = new TimeSpan(hour, minute, 0);
 
-			string alarmActivated = Util.ReadINIString("ALARM", "Activated");
+			string alarmActivated = Util.ReadINIString(Util.ALARM_SECTION, Util.ALARM_KEY_ACTIVATED);
 			
 			// If the value is empty set alarmactivated to false.
 			if (alarmActivated.Length == 0)
@@ -194,7 +194,7 @@ namespace Tida
 			else
 				_alarm.Activated = Convert.ToBoolean(Convert.ToInt32(alarmActivated));
 
-			string alarmSound = Util.ReadINIString("ALARM", "Sound");
+			string alarmSound = Util.ReadINIString(Util.ALARM_SECTION, Util.ALARM_KEY_SOUND);
 
 			_alarm.Sound = alarmSound;
 		}
@@ -202,7 +202,7 @@ namespace Tida
 		// Read the Worktime value from the database settings.
 		private void LoadWorktime()
 		{
-			string settingWorktime = Data.GetSetting("Worktime");
+			string settingWorktime = Data.GetSetting(Util.KEY_WORKTIME);
 
 			// GetSetting returns "" when the row is missing and also when the query fails, so both
 			// cases keep the current work time.
