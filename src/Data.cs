@@ -169,7 +169,7 @@ namespace Tida
 			ExecuteQuery(sql);
 		}
 
-		public static void DeleteProjects(string[] projectId)
+		public static void DeleteProjectStamps(string[] projectId)
 		{
 			if (projectId.Length > 0)
 			{

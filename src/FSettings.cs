@@ -271,7 +271,7 @@ namespace Tida
                     if (System.Windows.Forms.MessageBox.Show(this, "Alla stämplingar för valda projekt kommer att tas bort.\n\nÄr du säker?", "Ta bort",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        Data.DeleteProjects(projectIds);
+                        Data.DeleteProjectStamps(projectIds);
                     }
                 }
             }
