@@ -27,9 +27,7 @@ namespace Tida
 
 		private static void ExecuteQuery(string sqlQuery, params object[] parameters)
 		{
-			OleDbConnection conn = null;
-
-			conn = new OleDbConnection(Util.connectionString);
+			OleDbConnection conn = new OleDbConnection(Util.connectionString);
 
 			OleDbCommand cmd = new OleDbCommand(sqlQuery, conn);
 			AddParameters(cmd, parameters);
@@ -91,21 +89,13 @@ namespace Tida
 		public static System.Data.DataTable GetProjects()
 		{
 			string sql = "SELECT * FROM Projects ORDER BY ProjectNumber";
-			System.Data.DataTable dt = new System.Data.DataTable();
-
-			dt = GetDataTable(sql);
-
-			return dt;
+			return GetDataTable(sql);
 		}
 
 		public static System.Data.DataTable GetProject(string projectNumber)
 		{
 			string sql = @"SELECT * FROM Projects WHERE ProjectNumber = ?";
-			System.Data.DataTable dt = new System.Data.DataTable();
-
-			dt = GetDataTable(sql, projectNumber);
-
-			return dt;
+			return GetDataTable(sql, projectNumber);
 		}
 
 		public static System.Data.DataTable GetProject(string projectNumber, 
@@ -113,21 +103,13 @@ namespace Tida
 		{
 			string sql = @"SELECT * FROM Projects WHERE ProjectNumber = ?" 
 				+ " AND ProjectName = ?";
-			System.Data.DataTable dt = new System.Data.DataTable();
-
-			dt = GetDataTable(sql, projectNumber, projectName);
-
-			return dt;
+			return GetDataTable(sql, projectNumber, projectName);
 		}
 
 		public static System.Data.DataTable GetStamps(string projectId)
 		{
 			string sql = @"SELECT * FROM Tida WHERE ProjectId = ?"; 
-			System.Data.DataTable dt = new System.Data.DataTable();
-
-			dt = GetDataTable(sql, projectId);
-
-			return dt;
+			return GetDataTable(sql, projectId);
 		}
 
 		// Methods for saving

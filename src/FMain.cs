@@ -863,13 +863,11 @@ namespace Tida
                 date = date.Subtract( hourMinSec );
                 
                 //Det personen valt som t ex: 10:15:00
-                DateTime timeDate = time;
-                
                 //-> 2004-03-01 00:00:00 + 10 timmar + 15 minuter + 00 sekunder = 01-03-2004 10:15:000
-                date = date.AddHours( timeDate.Hour );
+                date = date.AddHours( time.Hour );
                 // Milliseconds from time are never added, so the result always has whole seconds.
-                date = date.AddMinutes( timeDate.Minute );
-                date = date.AddSeconds( timeDate.Second );
+                date = date.AddMinutes( time.Minute );
+                date = date.AddSeconds( time.Second );
 
                 // For example, a 2004-03-01 date with a 10:15:00 time returns 2004-03-01 10:15:00.
                 return date;

@@ -142,9 +142,7 @@ namespace Tida
 		// update the objects
 		private void LoadProjects()
 		{
-			System.Data.DataTable projectTable = new System.Data.DataTable();
-
-			projectTable = Data.GetProjects();
+			System.Data.DataTable projectTable = Data.GetProjects();
 
 			// The list is cleared only after the query has returned, so a failing query leaves the
 			// old projects in place.
